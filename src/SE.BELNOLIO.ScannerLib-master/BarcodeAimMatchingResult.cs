@@ -1,0 +1,8 @@
+namespace SE.BELNOLIO.ScannerLib
+{
+    public class BarcodeAimMatchingResult
+    {
+        public string LongestBarcodeAim { get; set; }
+        public Aim Aim { get; set; }
+    }
+}
