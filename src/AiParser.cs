@@ -235,7 +235,7 @@ namespace SE.BELNOLIO.ScannerLib
 		/// <returns>true if succeded in parsing</returns>
 		public bool Match(string barcode)
 		{
-            barcode = (barcode).Replace("\u001d", string.Empty).Replace("ñ", string.Empty).Replace("\x1d", string.Empty).Replace("ñ", string.Empty);  
+            barcode = (barcode).Replace("ñ", string.Empty).Replace("ñ", string.Empty);  
             bool retVal=false;
 			try
 			{
@@ -248,6 +248,10 @@ namespace SE.BELNOLIO.ScannerLib
 					if (barcode.Substring(skipcount).StartsWith(@"]C1"))
 					{// Skip C1 marker in barcode
 						skipcount += 3;
+					}
+					else if (barcode[skipcount] == '\u001d')
+					{// Skip FNC1 sent as GS where an AI begins
+						skipcount += 1;
 					}
 					else
 					{
@@ -310,6 +314,8 @@ namespace SE.BELNOLIO.ScannerLib
 			SetAiPropertyByDefault(result, aicodeType, "310", "NetWeightKG");
 			SetAiPropertyByDefault(result, aicodeType, "311", "LengthMeters");
 			SetAiPropertyByDefault(result, aicodeType, "315", "NetVolumeM3");
+			for (int i = 1; i <= 9; i++)
+				SetAiPropertyByDefault(result, aicodeType, "9" + i, "Internal" + i);
 			result.GTINPrefix = gtinprefix;
 
 			return result;
@@ -373,7 +379,7 @@ namespace SE.BELNOLIO.ScannerLib
 				int pos = -1;
 				for (int i = 0; i < stopchars.Length; i++)
 				{
-					pos = str.IndexOf(stopchars[i]);
+					pos = str.IndexOf(stopchars[i], StringComparison.Ordinal);
 					if (pos != -1)
 						break;
 				}
