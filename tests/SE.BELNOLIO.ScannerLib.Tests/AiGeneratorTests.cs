@@ -6,6 +6,48 @@ namespace SE.BELNOLIO.ScannerLib.Tests
 {
     public class AiGeneratorTests
     {
+        private static AiGenerator Generate(AiCode code, bool generateControlDigit = false)
+        {
+            var generator = new AiGenerator();
+            generator.Init(generateControlDigit);
+            generator.GenerateAiString(code);
+            return generator;
+        }
+
+        private static AiCode Sample()
+        {
+            return new AiCode { GTIN = "05701234567899", Batchnr = "ABC", ExpireDate = "251231", ProdDate = "250101" };
+        }
+
+        [Fact]
+        public void GenerateAiStringWritesElementsInAiOrder()
+        {
+            var generator = Generate(Sample());
+            Assert.Equal("(01)05701234567899(10)ABC\u001d(11)250101(17)251231", generator.GetAiAnnotatedString());
+            Assert.Equal("010570123456789910ABC1125010117251231", generator.GetAiPlainString());
+        }
+
+        [Fact]
+        public void InitWithControlDigitAppendsCheckDigitToPaddedGtin()
+        {
+            var generator = Generate(new AiCode { GTIN = "0570123456789" }, true);
+            Assert.Equal("(01)05701234567899", generator.GetAiAnnotatedString());
+        }
+
+        [Fact]
+        public void ComponentLookupsAndErrorPaths()
+        {
+            var generator = Generate(Sample());
+            Assert.Equal("10ABC", generator.GetAiPlainString("Batchnr"));
+            Assert.Equal("(01)05701234567899", generator.GetAiAnnotatedString("gtin"));
+            Assert.Null(generator.GetAiPlainString("NoSuchField"));
+
+            Assert.Throws<ArgumentException>(() => new AiGenerator().GenerateAiString(Sample()));
+            var notGenerated = new AiGenerator();
+            notGenerated.Init();
+            Assert.Throws<ArgumentNullException>(() => notGenerated.GetAiAnnotatedString());
+        }
+
         [Fact]
         public void GenerateGTINChecksumGivesCheckDigit()
         {

@@ -99,7 +99,7 @@ namespace SE.BELNOLIO.ScannerLib
             var sb = new StringBuilder();
             var sorted = SortList(components.ToArray());
 
-            foreach (var c in components)
+            foreach (var c in sorted)
             {
                 sb.Append(c.ToAnnotatedString());
             }
@@ -138,7 +138,7 @@ namespace SE.BELNOLIO.ScannerLib
             var sb = new StringBuilder();
             var sorted = SortList(components.ToArray());
 
-            foreach (var c in components)
+            foreach (var c in sorted)
             {
                 sb.Append(c.ToPlainString());
             }
@@ -329,6 +329,11 @@ namespace SE.BELNOLIO.ScannerLib
             if (!Validate(val))
             {
                 throw new ArgumentException("Argument not valid according to rules");
+            }
+
+            if (GenerateControlDigit != null)
+            {// A GTIN keeps its leading zeros: pad to the type's length, less the check digit when it is appended
+                val = val.PadLeft((int)Type - (GenerateControlDigit.Value ? 1 : 0), '0');
             }
 
             var sb = new StringBuilder();
