@@ -68,7 +68,7 @@ namespace SE.BELNOLIO.ScannerLib
             UPCA = 3501,
             UPCA_P2 = 3502,
             UPCA_P5 = 3503,
-            UPCA_COMPOSITE = 3503,
+            UPCA_COMPOSITE = 3504,
             UPCE = 3601,
             UPCE_P2 = 3602,
             UPCE_P5 = 3603,

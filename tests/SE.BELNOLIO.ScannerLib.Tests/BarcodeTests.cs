@@ -34,6 +34,7 @@ namespace SE.BELNOLIO.ScannerLib.Tests
         public void InitListsEverySymbologySharingTheIdentifier()
         {
             Assert.Equal(new[] { E.BarcodeTypes.EAN13, E.BarcodeTypes.UPCA, E.BarcodeTypes.UPCE }, Identify("]E05701234567892").Types);
+            Assert.DoesNotContain(E.BarcodeTypes.UPCA_P5, Identify("]e0ABC").Types);
         }
 
         [Fact]
