@@ -13,6 +13,8 @@ namespace SE.BELNOLIO.ScannerLib.Example
             BarcodeHelper.Init();
             var aiParser = new AiParser();
             aiParser.Init();
+            var generator = new AiGenerator();
+            generator.Init();
             var eanParser = new EANParser();
 
             foreach (var arg in args)
@@ -26,8 +28,6 @@ namespace SE.BELNOLIO.ScannerLib.Example
                 if (aiParser.Match(data))
                 {
                     var aiCode = aiParser.GetAiCode();
-                    var generator = new AiGenerator();
-                    generator.Init();
                     generator.GenerateAiString(aiCode);
                     Console.Write(aiCode.ToString());
                     Console.WriteLine("Generated: {0}", generator.GetAiAnnotatedString());
