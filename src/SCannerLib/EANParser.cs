@@ -56,7 +56,8 @@ namespace SE.BELNOLIO.ScannerLib
                 {
                     b.CompanyPrefix = rStr.Substring(2, 4);
                     b.Artno = rStr.Substring(6, 2);
-                    double am = double.Parse(rStr.Substring(8, 4));
+                    double am;
+                    double.TryParse(rStr.Substring(8, 4), out am);
                     switch (iCode)
                     {
                         case 0:
@@ -76,6 +77,9 @@ namespace SE.BELNOLIO.ScannerLib
                             break;
                         case 5:
                             b.Quantity = (am / 10.0);
+                            break;
+                        case 6:
+                            b.Quantity = am;
                             break;
                         default:
                             b.Quantity =0.0;

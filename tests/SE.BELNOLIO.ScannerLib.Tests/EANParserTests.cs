@@ -30,6 +30,8 @@ namespace SE.BELNOLIO.ScannerLib.Tests
             var weight = parser.GetBarcode("2312345012349");
             Assert.Equal(EanBarcode.BarcodeType.Weight, weight.TypeOfBarcode);
             Assert.Equal(1.23, weight.Quantity);
+            Assert.Equal(1234, parser.GetBarcode("2612345012349").Quantity);
+            Assert.Equal(0, parser.GetBarcode("20123450A2349").Quantity);
         }
     }
 }
