@@ -313,7 +313,7 @@ namespace SE.BELNOLIO.ScannerLib
 			SetAiPropertyByDouble(result, aicodeType, "37", "ItemCount");
 			SetAiPropertyByDefault(result, aicodeType, "310", "NetWeightKG");
 			SetAiPropertyByDefault(result, aicodeType, "311", "LengthMeters");
-			SetAiPropertyByDefault(result, aicodeType, "315", "NetVolumeM3");
+			SetAiPropertyByDefault(result, aicodeType, "316", "NetVolumeM3");
 			for (int i = 1; i <= 9; i++)
 				SetAiPropertyByDefault(result, aicodeType, "9" + i, "Internal" + i);
 			result.GTINPrefix = gtinprefix;

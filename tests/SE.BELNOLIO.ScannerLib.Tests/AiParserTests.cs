@@ -35,6 +35,11 @@ namespace SE.BELNOLIO.ScannerLib.Tests
             Assert.Equal("2001234", code.NetWeightKG);
             Assert.Equal(12.34m, code.GetNetWeight());
             Assert.Equal(12, code.ItemCount);
+
+            Assert.True(parser.Match("3160001234"));
+            Assert.Equal("0001234", parser.GetAiCode().NetVolumeM3);
+            Assert.True(parser.Match("3150001234"));
+            Assert.Null(parser.GetAiCode().NetVolumeM3);
         }
 
         [Fact]
