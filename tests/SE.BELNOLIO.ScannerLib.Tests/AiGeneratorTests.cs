@@ -25,6 +25,7 @@ namespace SE.BELNOLIO.ScannerLib.Tests
             var generator = Generate(Sample());
             Assert.Equal("(01)05701234567899(10)ABC\u001d(11)250101(17)251231", generator.GetAiAnnotatedString());
             Assert.Equal("010570123456789910ABC1125010117251231", generator.GetAiPlainString());
+            Assert.Equal("(21)S1\u001d(400)PO\u001d", Generate(new AiCode { Serial = "S1", CustomerPurchaseOrderNumber = "PO" }).GetAiAnnotatedString());
         }
 
         [Fact]

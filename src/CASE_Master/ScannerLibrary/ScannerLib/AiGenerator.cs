@@ -69,7 +69,7 @@ namespace SE.BELNOLIO.ScannerLib
                 var code = codedef.GS1Code;
                 var value = codedef.GetValue(val.ToString());
                 var comp = new AiComponentResult(code, value, null);
-                string[] check = { "10", "90", "91", "92", "93", "94", "95", "96", "97", "98", "99" };
+                string[] check = { "10", "21", "400", "90", "91", "92", "93", "94", "95", "96", "97", "98", "99" };
                 if (check.Contains(code))
                 {
                     comp.StopChar = '\u001D';
