@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
-using System.Reflection.Emit;
 
 namespace SE.BELNOLIO.ScannerLib
 {
@@ -186,8 +185,7 @@ namespace SE.BELNOLIO.ScannerLib
 		/// </summary>
 		public Decimal? GetNetWeight()
 		{
-			string adjustval = netweightkg;
-			return AiHelper.AiAdjustedToDecimal(adjustval);
+			return AiHelper.AiAdjustedToDecimal(netweightkg);
 		}
 
 		/// <summary>
@@ -195,8 +193,7 @@ namespace SE.BELNOLIO.ScannerLib
 		/// </summary>
 		public Decimal? GetLengthMeters()
 		{
-			string adjustval = lengthmeters;
-			return AiHelper.AiAdjustedToDecimal(adjustval);
+			return AiHelper.AiAdjustedToDecimal(lengthmeters);
 		}
 
 		private string volumem3 = null;

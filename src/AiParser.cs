@@ -1,9 +1,7 @@
 using System;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Collections;
 using System.Collections.Generic;
-using SE.BELNOLIO.ScannerLib;
 
 namespace SE.BELNOLIO.ScannerLib
 {
@@ -235,7 +233,7 @@ namespace SE.BELNOLIO.ScannerLib
 		/// <returns>true if succeded in parsing</returns>
 		public bool Match(string barcode)
 		{
-            barcode = (barcode).Replace("ñ", string.Empty).Replace("ñ", string.Empty);  
+            barcode = barcode.Replace("ñ", string.Empty);
             bool retVal=false;
 			try
 			{
@@ -293,7 +291,6 @@ namespace SE.BELNOLIO.ScannerLib
 		{
 
             AiCode result = new AiCode();
-			Assembly currentAssembly = Assembly.GetExecutingAssembly();
 			Type aicodeType = typeof(AiCode);
 			
 			// Set properties according to the barcode.
@@ -356,8 +353,7 @@ namespace SE.BELNOLIO.ScannerLib
             AiParseObject aipobj = (AiParseObject)theResultTable[aicode];
             if (aipobj != null)
             {
-                string parsedStr = aipobj.ParsedObject;
-                double val = double.Parse(parsedStr);
+                double val = double.Parse(aipobj.ParsedObject);
                 val=Math.Round(val, 2);
 				reflectionType.GetProperty(propname).SetValue(result, val, null);
             }
@@ -366,7 +362,7 @@ namespace SE.BELNOLIO.ScannerLib
 		#region dynamic base class
 		private class AiDynamicParseObject : AiParseObject
 		{
-			private string[] stopchars = { char.ConvertFromUtf32(0x1d).ToString(), "w" };
+			private string[] stopchars = { char.ConvertFromUtf32(0x1d), "w" };
 			private int maxsize = 0;
 			public AiDynamicParseObject(string aicode, string desc, int maxsize, string title)
 				: base(aicode, desc, 0, title)
