@@ -55,7 +55,7 @@ namespace SE.BELNOLIO.ScannerLib
             }
 
             components = new List<AiComponentResult>();
-            var props = aicode.GetType().GetProperties().ToList();
+            var props = aicode.GetType().GetProperties();
 
             foreach (var prop in props)
             {
@@ -179,10 +179,7 @@ namespace SE.BELNOLIO.ScannerLib
             {
                 throw new ArgumentNullException("Values are empty");
             }
-            var values2 = new AiComponentResult[values.Length];
-            values.CopyTo(values2, 0);
-            var sorted = values2.OrderBy(x => x.Code);
-            return sorted.ToArray();
+            return values.OrderBy(x => x.Code).ToArray();
         }
         
         
@@ -227,14 +224,11 @@ namespace SE.BELNOLIO.ScannerLib
             var total = 0;
             for (var i = 0; i < mulfact.Length; i++)
             {
-                var a = multipliers[i];
-                var m = mulfact[i];
-                total += a*m;
+                total += multipliers[i] * mulfact[i];
             }
 
-            var c = total%10 == 0 ? total : ((int) (total/(decimal) 10) + 1)*10;
-            var checksum = c - total;
-            return checksum;
+            var c = total%10 == 0 ? total : (total / 10 + 1)*10;
+            return c - total;
         }
         #endregion
     }
@@ -339,8 +333,7 @@ namespace SE.BELNOLIO.ScannerLib
             var sb = new StringBuilder();
             if (MaxLength != null)
             {
-                var truncated = StringHelper.Truncate(val, MaxLength.Value);
-                sb.Append(truncated);
+                sb.Append(StringHelper.Truncate(val, MaxLength.Value));
             }
             else
             {
@@ -349,8 +342,7 @@ namespace SE.BELNOLIO.ScannerLib
 
             if (GenerateControlDigit != null && GenerateControlDigit.Value)
             {
-                var gtin = AiGenerator.GenerateGTINChecksum(Type, val);
-                sb.Append(gtin.ToString());
+                sb.Append(AiGenerator.GenerateGTINChecksum(Type, val));
             }
 
             return sb.ToString();
@@ -373,15 +365,14 @@ namespace SE.BELNOLIO.ScannerLib
                 var afterdecimal = Convert.ToInt32(cs[0].ToString());
                 cs[0] = '0';
                 decimal tryadjvalue;
-                var success = decimal.TryParse(new string(cs), out tryadjvalue);
-                if (!success)
+                if (!decimal.TryParse(new string(cs), out tryadjvalue))
                 {
                     return null;
                 }
 
                 for (var i = 0; i < afterdecimal; i++)
                 {
-                    tryadjvalue = Math.Round(tryadjvalue = tryadjvalue / 10, 4);
+                    tryadjvalue = Math.Round(tryadjvalue / 10, 4);
                 }
 
                 return tryadjvalue;
