@@ -25,11 +25,11 @@ namespace SE.BELNOLIO.ScannerLib
         /// <summary>
         /// Skapa en instance som även har ett ascii heltalsvärde
         /// </summary>
-        /// <param name="ii">ascii heltalsvärde</param>
-        public Aim(string name, string asciiString, int ii, E.BarcodeTypes specificType, E.BarcodeTypes dominatingType)
+        /// <param name="asciiInt">ascii heltalsvärde</param>
+        public Aim(string name, string asciiString, int asciiInt, E.BarcodeTypes specificType, E.BarcodeTypes dominatingType)
             : this(name, asciiString, specificType, dominatingType)
         {
-            ASCIIInt = ii;
+            ASCIIInt = asciiInt;
         }
         #region
         public string Name { get; set; }
