@@ -19,7 +19,7 @@ namespace SE.BELNOLIO.ScannerLib
             try
             {
                 var properties = SettingsConfig.Default.GetType().GetProperties();
-                var underscore = "AIM_".Length;
+                var aimPrefixLength = "AIM_".Length;
                 foreach (var p in properties)
                 {
 
@@ -27,14 +27,14 @@ namespace SE.BELNOLIO.ScannerLib
                     if (p.Name.ToUpper().StartsWith("AIM_"))
                     {
 
-                        var keylongest = p.Name.Substring(underscore, p.Name.Length - underscore).ToUpper();
-                        var cs_objecttostring = Convert.ToString(p.GetValue(SettingsConfig.Default, null)).Trim();
+                        var aimName = p.Name.Substring(aimPrefixLength, p.Name.Length - aimPrefixLength).ToUpper();
+                        var controlString = Convert.ToString(p.GetValue(SettingsConfig.Default, null)).Trim();
                         var specificBarcodetype = E.BarcodeTypes.NA;
                         var dominatingBarcodeType = E.BarcodeTypes.NA;
 
                         try
                         {
-                            specificBarcodetype = GetBarcodeTypeByName(keylongest);
+                            specificBarcodetype = GetBarcodeTypeByName(aimName);
                             try
                             {
                                 dominatingBarcodeType = GetDominatingBarcodeType(specificBarcodetype);
@@ -49,14 +49,14 @@ namespace SE.BELNOLIO.ScannerLib
 
                         }
 
-                        var values = new Aim(keylongest, cs_objecttostring, specificBarcodetype, dominatingBarcodeType);
+                        var aim = new Aim(aimName, controlString, specificBarcodetype, dominatingBarcodeType);
 
-                        if (!aimDic.ContainsKey(cs_objecttostring))
+                        if (!aimDic.ContainsKey(controlString))
                         {
-                            aimDic.Add(cs_objecttostring, new List<Aim>());
+                            aimDic.Add(controlString, new List<Aim>());
                         }
 
-                        aimDic[cs_objecttostring].Add(values);
+                        aimDic[controlString].Add(aim);
 
                     }
                 }
@@ -89,7 +89,7 @@ namespace SE.BELNOLIO.ScannerLib
         public static E.BarcodeTypes GetDominatingBarcodeType(E.BarcodeTypes type)
         {
             var returntype = E.BarcodeTypes.NA;
-            var typeName = Enum.GetName(typeof(E.BarcodeTypes), type).ToString();
+            var typeName = Enum.GetName(typeof(E.BarcodeTypes), type);
             try
             {
                 E.BarcodeTypesEAN13 outTypeEAN13;
@@ -149,12 +149,10 @@ namespace SE.BELNOLIO.ScannerLib
                             where barcode.StartsWith(string.Format(b, a.Key))
                             select a).ToArray();
 
-                var distinctAimObjects = (from a in aims
+                return (from a in aims
                                           from b in
                                               a.Value
                                           select b).Distinct().ToArray();
-
-                return distinctAimObjects;
             }
             catch
             {
@@ -176,13 +174,11 @@ namespace SE.BELNOLIO.ScannerLib
 
                 try
                 {
-                    var type = (E.BarcodeTypes)Enum.Parse(typeof(E.BarcodeTypes), aimName.ToUpper());
-                    return type;
+                    return (E.BarcodeTypes)Enum.Parse(typeof(E.BarcodeTypes), aimName.ToUpper());
                 }
                 catch
                 {
-                    var type = (E.BarcodeTypes)Enum.Parse(typeof(E.BarcodeTypes), aimName.Replace(" ", "_").ToUpper());
-                    return type;
+                    return (E.BarcodeTypes)Enum.Parse(typeof(E.BarcodeTypes), aimName.Replace(" ", "_").ToUpper());
                 }
 
             }
@@ -204,7 +200,7 @@ namespace SE.BELNOLIO.ScannerLib
                 {
                     return null;
                 }
-                var returnstr = str.Clone().ToString();
+                var returnstr = str;
                 if (returnstr.Length >= aim.Length)
                     returnstr = returnstr.Substring(aim.Length);
                 return returnstr;
@@ -217,7 +213,7 @@ namespace SE.BELNOLIO.ScannerLib
 
 
         /*!  Used by the C-Sharp scanner handlers meant to retrieve consistent information of aim strings after having found the longest corresponding aim string, for this an aim is returned as well with the longest string. */
-        internal static BarcodeAimMatchingResult GetLongestBarcodeAim(Aim[] aims, string p)
+        internal static BarcodeAimMatchingResult GetLongestBarcodeAim(Aim[] aims, string barcode)
         {
 
             string longest = string.Empty;
@@ -227,7 +223,7 @@ namespace SE.BELNOLIO.ScannerLib
             foreach (var aim in aims)
             {
 
-                var list = GetBarcodeAims(p, aim);
+                var list = GetBarcodeAims(barcode, aim);
 
                 if (list.Count() > 0)
                 {
@@ -245,7 +241,7 @@ namespace SE.BELNOLIO.ScannerLib
 
             }
 
-            var sVal = new BarcodeAimMatchingResult()
+            return new BarcodeAimMatchingResult()
             {
 
                 Aim = aimObj,
@@ -254,8 +250,6 @@ namespace SE.BELNOLIO.ScannerLib
 
             };
 
-            return (sVal);
-
         }
 
 
@@ -263,29 +257,29 @@ namespace SE.BELNOLIO.ScannerLib
         private static string[] GetBarcodeAims(string barcode, Aim aim)
         {
 
-            List<string> s = new List<string>();
+            List<string> barcodeAims = new List<string>();
 
-            List<string> fmatsretrieved = new List<string>();
+            List<string> formats = new List<string>();
 
             foreach (var aimformat in searchformats)
             {
-                fmatsretrieved.Add(string.Format(aimformat, aim.ASCIIControlString));
+                formats.Add(string.Format(aimformat, aim.ASCIIControlString));
             }
 
-            foreach (string f in fmatsretrieved)
+            foreach (string f in formats)
             {
 
                 if (barcode.StartsWith(f))
                 {
 
-                    s.Add(f);
+                    barcodeAims.Add(f);
 
                 }
 
             }
 
 
-            return s.ToArray();
+            return barcodeAims.ToArray();
 
         }
 
