@@ -11,17 +11,16 @@ namespace SE.BELNOLIO.ScannerLib
         
         public bool Match(string barcode)
         {
-            string s = barcode;
-            if (String.IsNullOrEmpty(s))
+            if (String.IsNullOrEmpty(barcode))
             {
                 return false;
             }
             // 9781814879852
-            if (s.Length < 12)
+            if (barcode.Length < 12)
             {
                 return false;
             }
-            if (s.Length > 14)
+            if (barcode.Length > 14)
             {
                 return false;
             }
@@ -31,15 +30,13 @@ namespace SE.BELNOLIO.ScannerLib
         
         public EanBarcode GetBarcode(string str)
         {
-            String rStr = str;
-
-            EanBarcode b = new EanBarcode(rStr);                
-            if (rStr[0] == '2')
+            EanBarcode b = new EanBarcode(str);                
+            if (str[0] == '2')
             {
                 int iCode = 7;
                 try
                 {
-                    iCode = Convert.ToInt32(rStr[1].ToString());
+                    iCode = Convert.ToInt32(str[1].ToString());
                 }
                 catch
                 {
@@ -54,10 +51,10 @@ namespace SE.BELNOLIO.ScannerLib
                 }
                 if (iCode < 7)
                 {
-                    b.CompanyPrefix = rStr.Substring(2, 4);
-                    b.Artno = rStr.Substring(6, 2);
+                    b.CompanyPrefix = str.Substring(2, 4);
+                    b.Artno = str.Substring(6, 2);
                     double am;
-                    double.TryParse(rStr.Substring(8, 4), out am);
+                    double.TryParse(str.Substring(8, 4), out am);
                     switch (iCode)
                     {
                         case 0:

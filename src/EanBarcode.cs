@@ -27,8 +27,7 @@ namespace SE.BELNOLIO.ScannerLib
         /// <param name="source">Sorce teksten som skal brukes.</param>
         public EanBarcode(string source)
         {
-            string str = source;
-            barcode = str;
+            barcode = source;
             barcodeType = EanBarcode.BarcodeType.Plain;
         }
         /// <summary>
